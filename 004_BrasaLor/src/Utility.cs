@@ -14,6 +14,12 @@ namespace BrasaLor
         /// </summary>
         public static string ConfigFile = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\LorreRo.config";
 
+        /// <summary>
+        /// Config\Config.ini beside the entry assembly: the [Import] settings of the fetch and the
+        /// export.
+        /// </summary>
+        public static string sConfigPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Config\\Config.ini";
+
         [DllImport("kernel32")]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
@@ -76,6 +82,8 @@ namespace BrasaLor
         }
 
         public static bool HasET = true;
+
+        public static bool HasPLU = true;
 
         /// <summary>
         /// 写日志文件

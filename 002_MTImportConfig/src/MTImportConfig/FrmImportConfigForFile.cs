@@ -75,7 +75,7 @@ namespace MTImportConfig
             try
             {
                 DataGridViewCell cell = grd[grd.Columns["FieldRegularDesc"].Index, grd.CurrentCell.RowIndex];
-                Dictionary<string, object> map_attr = _importConfig.GetRegularAttribute(grd.CurrentCell.Value.ToString(), typeof(RegularAttribute.AttributeForDataGridView));
+                Dictionary<string, object> map_attr = _importConfig.GetRegularAttribute(grd.CurrentCell.Value.ToString(), typeof(Regular.RegularAttribute.AttributeForDataGridView));
                 FieldEntity field = _importConfig.GetFieldEntityFromFieldCaption(grd.CurrentCell.Value.ToString());
 
                 // FieldBelongs is joined with a trailing comma that is cut off below, e.g.
@@ -411,7 +411,7 @@ namespace MTImportConfig
                         Rectangle rth = grdService.GetCellDisplayRectangle(dgvEditingCell.ColumnIndex, dgvEditingCell.RowIndex, true);
                         string field_Caption = grdService[grdService.Columns["FieldCaption"].Index, dgvEditingCell.RowIndex].Value.ToString();
 
-                        Dictionary<string, object> attr = _importConfig.GetRegularAttribute(field_Caption, typeof(RegularAttribute.AttributeForDataGridView));
+                        Dictionary<string, object> attr = _importConfig.GetRegularAttribute(field_Caption, typeof(Regular.RegularAttribute.AttributeForDataGridView));
                         if (attr != null)
                         {
                             dgvEditingCell.ReadOnly = !Convert.ToBoolean(attr["CanEdit"]);

@@ -35,7 +35,7 @@ namespace MTImportConfig.Regular
             get { return _toolTip; }
         }
 
-        public string Execue(string fieldValue, Base.FieldEntity fieldEntity, System.Data.DataSet dataSet)
+        public string Execue(string fieldValue, FieldEntity fieldEntity, System.Data.DataSet dataSet)
         {
             try
             {

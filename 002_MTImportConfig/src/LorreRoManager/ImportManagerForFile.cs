@@ -309,6 +309,7 @@ namespace LorreRoManager
                         System.Threading.Thread.Sleep(20);
                     }
 
+                    mx.ReleaseMutex();
                     mx.Close();
 
                     return Result;
@@ -321,6 +322,7 @@ namespace LorreRoManager
                 eventArgs.ProcessInfo = string.Empty;
                 eventArgs.ErrorInfo = MulUtilty.GetPrompt("Str_SingleRunning_Break");
                 Notify(this, eventArgs);
+                mx.Close();
 
                 return Result;
             }

@@ -336,16 +336,18 @@ namespace MTImportConfig
                 ConfigManager<GeneralConfigElement>.WriteConfig(Utility.ConfigFile, _code, genEle);
                 genEle = new GeneralConfigElement("ParseAssembly", _parseAssembly);
                 ConfigManager<GeneralConfigElement>.WriteConfig(Utility.ConfigFile, _code, genEle);
-                // For LorreRoManager the stored value is prefixed with "MTParseFile."; for
-                // any other assembly it is prefixed with the assembly name.
+                // The stored value is the class name, from the form ("ParseCSVFile") or as loaded
+                // ("MTParseFile.ParseCSVFile"), prefixed with "MTParseFile." for LorreRoManager;
+                // for any other assembly it is prefixed with the assembly name.
+                string parseClass = _parseMethod.Substring(_parseMethod.LastIndexOf('.') + 1);
                 if (_parseAssembly == "LorreRoManager")
                 {
-                    genEle = new GeneralConfigElement("ParseMethod", "MTParseFile." + _parseMethod);
+                    genEle = new GeneralConfigElement("ParseMethod", "MTParseFile." + parseClass);
                     ConfigManager<GeneralConfigElement>.WriteConfig(Utility.ConfigFile, _code, genEle);
                 }
                 else
                 {
-                    genEle = new GeneralConfigElement("ParseMethod", _parseAssembly + "." + _parseMethod);
+                    genEle = new GeneralConfigElement("ParseMethod", _parseAssembly + "." + parseClass);
                     ConfigManager<GeneralConfigElement>.WriteConfig(Utility.ConfigFile, _code, genEle);
                 }
 

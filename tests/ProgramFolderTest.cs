@@ -32,7 +32,7 @@ namespace Tests
             Directory.CreateDirectory(Work);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Directory.Delete(Work, true);
         }

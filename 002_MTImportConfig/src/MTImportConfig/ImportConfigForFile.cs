@@ -632,7 +632,7 @@ namespace MTImportConfig
                 {
                     foreach (DataRow dr in dt.Rows)
                     {
-                        if (dr["FieldName"].ToString() == fieldCaption)
+                        if (MulUtilty.GetPrompt("Field_" + dr["FieldName"].ToString()) == fieldCaption)
                         {
                             attrList = new Dictionary<string, object>();
                             IRegular regular = (IRegular)System.Reflection.Assembly.Load("LorreRoManager").CreateInstance(dr["FieldRegular"].ToString());

@@ -75,6 +75,22 @@ namespace Tests
             SetIni("Password", password);
         }
 
+        /// <summary>
+        /// Runs the import and checks the exported row, or the fetch error.
+        /// </summary>
+        private void AssertImported(bool fetched)
+        {
+            Assert.Equal(fetched, RunImport(_messages));
+            if (fetched)
+            {
+                Assert.Equal("1001,Apple,1.99,,0,0,0,7,,5,1001", Export("PLU").Single());
+            }
+            else
+            {
+                Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), _messages.Last());
+            }
+        }
+
         private Server Ftp(string certificate)
         {
             return new Server(Work, "\"" + Path.Combine(Dir, "data", "ftpserver.py") + "\" {0} " + certificate);
@@ -86,12 +102,10 @@ namespace Tests
             using (Server server = Ftp(""))
             {
                 Fetch("Ftp", "ftp://127.0.0.1:" + server.Port, "lorrero", "secret");
-                Assert.True(RunImport(_messages));
-                Assert.Equal("1001,Apple,1.99,,0,0,0,7,,5,1001", Export("PLU").Single());
+                AssertImported(true);
 
                 SetIni("Password", "wrong");
-                Assert.False(RunImport(_messages));
-                Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), _messages.Last());
+                AssertImported(false);
             }
         }
 
@@ -123,8 +137,7 @@ namespace Tests
                 {
                     Fetch("Ftp", "ftp://127.0.0.1:" + server.Port, "lorrero", "secret");
                     SetIni("EnableSsl", "1");
-                    Assert.True(RunImport(_messages));
-                    Assert.Equal("1001,Apple,1.99,,0,0,0,7,,5,1001", Export("PLU").Single());
+                    AssertImported(true);
                 }
             }
             finally
@@ -142,12 +155,10 @@ namespace Tests
             using (Server server = new Server(Work, "-m http.server {0} --bind 127.0.0.1"))
             {
                 Fetch("Http", "http://127.0.0.1:" + server.Port, "", "");
-                Assert.True(RunImport(_messages));
-                Assert.Equal("1001,Apple,1.99,,0,0,0,7,,5,1001", Export("PLU").Single());
+                AssertImported(true);
 
                 SetIni("SourceFileName", "missing.csv");
-                Assert.False(RunImport(_messages));
-                Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), _messages.Last());
+                AssertImported(false);
             }
         }
     }

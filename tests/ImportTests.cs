@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -152,6 +154,29 @@ namespace Tests
                     other.ReleaseMutex();
                 }
             }
+        }
+
+        [Fact]
+        public void ClosingTheWindowCancelsARunningImport()
+        {
+            // A server that takes the connection and never answers keeps the fetch waiting.
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            SetIni("FetchMethod", "Ftp");
+            SetIni("URL", "ftp://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port);
+            SetIni("SourceFileName", "products.csv");
+            FrmImportManagerForFile form = new FrmImportManagerForFile("BSoft");
+            form.Show();
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 1000 };
+            close.Tick += (sender, e) => { close.Stop(); form.Close(); };
+            close.Start();
+            Stopwatch watch = Stopwatch.StartNew();
+
+            form.Controls.OfType<Button>().First(b => b.Text == "Start").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            Assert.True(watch.Elapsed.TotalSeconds < 20);
+            silent.Stop();
         }
 
         [Fact]

@@ -19,8 +19,6 @@ namespace Tests
     {
         private const string Products = "plu,name,price,unit,sell,dep,text\n1001,Apple,199,kg,0700,5,Fresh apples\n";
 
-        private readonly List<string> _messages = new List<string>();
-
         /// <summary>
         /// A server process of Debian's python3, ended on Dispose.
         /// </summary>
@@ -80,14 +78,14 @@ namespace Tests
         /// </summary>
         private void AssertImported(bool fetched)
         {
-            Assert.Equal(fetched, RunImport(_messages));
+            Assert.Equal(fetched, RunImport());
             if (fetched)
             {
                 Assert.Equal("1001,Apple,1.99,,0,0,0,7,,5,1001", Export("PLU").Single());
             }
             else
             {
-                Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), _messages.Last());
+                Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), Messages.Last());
             }
         }
 

@@ -21,8 +21,6 @@ namespace Tests
     {
         private const string Products = "plu,name,price,unit,sell,dep,text\n1001,Apple,199,kg,0700,5,Fresh apples\n1002,Pear,250,st,0201,6,\n";
 
-        private readonly List<string> _messages = new List<string>();
-
         private void UseCsvParser()
         {
             SetConfig("BSoft", "ParseMethod", "MTParseFile.ParseCSVFile");
@@ -36,17 +34,17 @@ namespace Tests
             SetConfig("File", "IsBackup", "True");
             SetConfig("File", "BakFolder", bak);
 
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
 
             Assert.Equal(Products, File.ReadAllText(Path.Combine(Dir, "Import.csv")));
             Assert.Equal(Products, File.ReadAllText(Directory.GetFiles(bak).Single()));
-            Assert.Equal(MulUtilty.GetPrompt("Str_Over"), _messages.Last());
+            Assert.Equal(MulUtilty.GetPrompt("Str_Over"), Messages.Last());
             Assert.Equal(new[] { "1001,Apple,1.99,,0,0,0,7,,5,1001", "1002,Pear,2.5,,1,0,0,60,,6,0" }, Export("PLU"));
             Assert.Equal(new[] { "5,1001,<p font=0>Fresh apples,<p font=0>,<p font=0>,<p font=0>", "6,0,<p font=0>,<p font=0>,<p font=0>,<p font=0>" }, Export("ET"));
 
             File.Delete(source);
-            Assert.False(RunImport(_messages));
-            Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), _messages.Last());
+            Assert.False(RunImport());
+            Assert.Equal(MulUtilty.GetPrompt("Str_GetFileErr"), Messages.Last());
         }
 
         [Fact]
@@ -57,7 +55,7 @@ namespace Tests
             SetConfig("File", "CSVDataStart", "3");
             Source("products.txt", "Product list\nplu\tname\n1001\t\"Apple, red\"\t199\tkg\t0700\t5\tFresh\n\n1002\tPear\n");
 
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
 
             Assert.Equal(new[] { "1001,Apple, red,1.99,,0,0,0,7,,5,1001", "1002,Pear,,,1,0,0,0,,0,0" }, Export("PLU"));
         }
@@ -71,7 +69,7 @@ namespace Tests
             // Widths 6, 20, 8, 3, 4, 2, 30.
             Source("products.txt", "001001Apple               00000199kg 070005Fresh apples\n001002Pear");
 
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
 
             Assert.Equal(new[] { "001001,Apple,1.99,,0,0,0,7,,05,001001", "001002,Pear,,,1,0,0,0,,0,0" }, Export("PLU"));
             Assert.Equal("05,001001,<p font=0>Fresh apples,<p font=0>,<p font=0>,<p font=0>", Export("ET")[0]);
@@ -86,7 +84,7 @@ namespace Tests
             SetConfig("File", "SheetIndex", "2");
             SetConfig("File", "ExcelDataStart", "3");
 
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
 
             Assert.Equal(new[] { "2001,Cheese,12.5,,0,0,0,3,,7,2001", "2002,Bread,3,,1,0,0,0,,8,0" }, Export("PLU"));
         }
@@ -97,7 +95,7 @@ namespace Tests
             UseCsvParser();
             Source("products.csv", "header\n1001,Apple,199,kg,07x0,5\n1002,Pear,250,st,0201,6\n");
 
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
 
             Assert.Equal(new[] { "1002,Pear,2.5,,1,0,0,60,,6,0" }, Export("PLU"));
             string log = File.ReadAllText(Path.Combine(Dir, "LorreRo.log"));
@@ -111,7 +109,7 @@ namespace Tests
             UseCsvParser();
             SetIni("ExportSplit", "\\t");
             Source("products.csv", Products);
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
             Assert.Equal("1001\tApple\t1.99\t\t0\t0\t0\t7\t\t5\t1001", Export("PLU")[0]);
 
             // Without a part_ field the ET export stays empty, without plu_nr the PLU export.
@@ -123,7 +121,7 @@ namespace Tests
                 changed.Root.Elements("FileFormat").Single(row => (string)row.Element("FieldName") == field)
                     .SetElementValue("FieldName", field == "part_a" ? "Extra_Text_Nr" : "VK_Preis2");
                 changed.Save(scheme);
-                Assert.True(RunImport(_messages));
+                Assert.True(RunImport());
                 Assert.Equal(field == "part_a" ? 0 : 2, Export("ET").Length);
                 Assert.Equal(field == "part_a" ? 2 : 0, Export("PLU").Length);
             }
@@ -149,8 +147,8 @@ namespace Tests
                 {
                     start.PerformClick();
                     Assert.Equal(MulUtilty.GetPrompt("Str_ImportErr"), info.Text);
-                    Assert.False(RunImport(_messages));
-                    Assert.Equal(MulUtilty.GetPrompt("Str_SingleRunning_Break"), _messages.Last());
+                    Assert.False(RunImport());
+                    Assert.Equal(MulUtilty.GetPrompt("Str_SingleRunning_Break"), Messages.Last());
                     other.ReleaseMutex();
                 }
             }

@@ -18,6 +18,7 @@ namespace Tests
     {
         protected static readonly string Dir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
         protected readonly string Work = Path.Combine(Path.GetTempPath(), "lorrero-" + Guid.NewGuid().ToString("N"));
+        protected readonly List<string> Messages = new List<string>();
 
         protected ProgramFolderTest()
         {
@@ -61,10 +62,10 @@ namespace Tests
         /// <summary>
         /// Runs the import of a code as the import window does, collecting what it reports.
         /// </summary>
-        protected static bool RunImport(List<string> messages, string code = "BSoft")
+        protected bool RunImport(string code = "BSoft")
         {
             IImportManager manager = ImportManagerFactory.CreateInstace(code);
-            manager.OnNotify += (sender, e) => messages.Add(e.ErrorInfo != "" ? e.ErrorInfo : e.ProcessInfo);
+            manager.OnNotify += (sender, e) => Messages.Add(e.ErrorInfo != "" ? e.ErrorInfo : e.ProcessInfo);
             return manager.Execute(null);
         }
 

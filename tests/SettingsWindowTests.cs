@@ -20,7 +20,6 @@ namespace Tests
     {
         private readonly Form _form;
         private readonly Timer _answer = new Timer { Interval = 100 };
-        private readonly List<string> _messages = new List<string>();
         private string AnswerFile;
         private int _messageBoxes;
 
@@ -100,7 +99,7 @@ namespace Tests
             Assert.True(saved.IsStartDelay);
             Assert.Equal(5, saved.DelayTime);
             Source("products.csv", "1001;Apple;199;kg;0700;5;Fresh apples\n");
-            Assert.True(RunImport(_messages));
+            Assert.True(RunImport());
             Assert.Equal("1001,Apple,1.99,,0,0,0,7,,5,1001", Export("PLU").Single());
         }
 

@@ -118,14 +118,19 @@ namespace Excel
             _rows = rows;
             foreach (object[] row in rows)
             {
-                for (int column = row.Length; column > _columnCount; column--)
+                for (int column = 0; column < row.Length; column++)
                 {
-                    if (row[column - 1] != null && !(row[column - 1] is DBNull))
+                    if (HasValue(row[column]))
                     {
-                        _columnCount = column;
+                        _columnCount = Math.Max(_columnCount, column + 1);
                     }
                 }
             }
+        }
+
+        private static bool HasValue(object value)
+        {
+            return value != null && !(value is DBNull);
         }
 
         /// <summary>
@@ -147,7 +152,7 @@ namespace Excel
             {
                 foreach (object value in _rows[row - 1])
                 {
-                    if (value != null && !(value is DBNull))
+                    if (HasValue(value))
                     {
                         return row;
                     }

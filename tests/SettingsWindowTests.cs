@@ -177,6 +177,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ImportMethodIsReadBackAndAFailedSaveAsIsReported()
+        {
+            ImportConfigForFile config = new ImportConfigForFile("BSoft");
+            config.ImportMethod = "Ftp";
+            Assert.True(config.SaveSettings());
+            Assert.Equal("Ftp", new ImportConfigForFile("BSoft").ImportMethod);
+
+            Assert.False(config.SaveSettingsAs(Path.Combine(Work, "missing", "other.xml")));
+        }
+
+        [Fact]
         public void RuleAttributeIsFoundByCaption()
         {
             ImportConfigForFile config = new ImportConfigForFile("BSoft");

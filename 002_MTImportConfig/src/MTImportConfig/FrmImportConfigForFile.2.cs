@@ -498,10 +498,17 @@ namespace MTImportConfig
                     {
                         string strFileName = saveFileDialog1.FileName;
                         
-                        _importConfig.SaveSettingsAs(strFileName);
-                        MessageBox.Show(MulUtilty.GetPrompt("Str_ParmMode_SaveOK"), Application.ProductName,
-                           MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        this.DataGridViewNewRow();
+                        if (_importConfig.SaveSettingsAs(strFileName))
+                        {
+                            MessageBox.Show(MulUtilty.GetPrompt("Str_ParmMode_SaveOK"), Application.ProductName,
+                               MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            this.DataGridViewNewRow();
+                        }
+                        else
+                        {
+                            MessageBox.Show(MulUtilty.GetPrompt("Str_ParmMode_SaveFail") + strFileName, Application.ProductName,
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                     catch (Exception ex)
                     {

@@ -557,10 +557,16 @@ namespace MTImportConfig
                     try
                     {
                         string saveAsFile = saveFileDialog1.FileName;
-                        _importConfig.SaveSettingsAs(saveAsFile);
-                        MessageBox.Show(MulUtilty.GetPrompt("Str_ParmMode_SaveOK"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (_importConfig.SaveSettingsAs(saveAsFile))
+                        {
+                            MessageBox.Show(MulUtilty.GetPrompt("Str_ParmMode_SaveOK"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                        DataGridViewNewRow();
+                            DataGridViewNewRow();
+                        }
+                        else
+                        {
+                            MessageBox.Show(MulUtilty.GetPrompt("Str_ParmMode_SaveFail") + saveAsFile, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                     catch (Exception ex)
                     {

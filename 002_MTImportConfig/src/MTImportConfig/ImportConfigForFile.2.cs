@@ -249,14 +249,14 @@ namespace MTImportConfig
                 string fieldListFile = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + @"\FieldList\FieldList.xml";
 
                 _fieldListDS.ReadXml(fieldListFile);
-
-                // Runs after ReadXml, so a missing or malformed library file skips loading of the
-                // general settings and every field keeps its default.
-                LoadGeneralSettings();
             }
             catch (Exception ex)
             {
             }
+
+            // Outside the try, so a missing or malformed library file does not skip loading of the
+            // general settings.
+            LoadGeneralSettings();
 
             // Outside the try so the caption list is filled from whatever the library holds,
             // possibly nothing.
@@ -332,6 +332,7 @@ namespace MTImportConfig
                 // delay behaviour.
                 LorreRoConfiguration.ConfigCollection<LorreRoConfiguration.GeneralConfigElement> lst = LorreRoConfiguration.ConfigManager<LorreRoConfiguration.GeneralConfigElement>.ReadSection(BrasaLor.Utility.ConfigFile, _code);
 
+                _importMethod = lst["ImportMethod"].Value;
                 _outputAssembly = lst["OutputAssembly"].Value;
 
                 _configFormAssembly = lst["ConfigFormAssembly"].Value;
@@ -472,10 +473,8 @@ namespace MTImportConfig
             try
             {
                 _paramFile = fileName;
-                // The return value of SaveSettings is discarded, so this returns true even when
-                // writing the file failed; _paramFile stays changed either way.
-                SaveSettings();
-                return true;
+                // _paramFile stays changed even when writing the file failed.
+                return SaveSettings();
             }
             catch (Exception ex)
             {

@@ -175,8 +175,8 @@ namespace MTImportConfig
         #endregion
 
         /// <summary>
-        /// If FieldList.xml cannot be read, LoadGeneralSettings is skipped too and all defaults
-        /// stay, but GetFieldList still runs and leaves FieldList empty.
+        /// If FieldList.xml cannot be read, the general settings are still loaded, and GetFieldList
+        /// leaves FieldList empty.
         /// </summary>
         public ImportConfigForFile(string code)
         {
@@ -190,14 +190,13 @@ namespace MTImportConfig
                 // FieldList.xml must sit in a FieldList folder beside the executing assembly.
                 string fieldFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\FieldList\FieldList.xml";
                 _fieldListDS.ReadXml(fieldFile);
-
-                LoadGeneralSettings();
             }
             catch (Exception)
             {
                 // do nothing
             }
 
+            LoadGeneralSettings();
             GetFieldList();
         }
 
@@ -246,6 +245,7 @@ namespace MTImportConfig
                 // Most keys come from the section named by Code; the block below reads the shared
                 // "File" section.
                 ConfigCollection<GeneralConfigElement> genCon = ConfigManager<GeneralConfigElement>.ReadSection(Utility.ConfigFile, _code);
+                _importMethod = genCon["ImportMethod"].Value;
                 _outputAssembly = genCon["OutputAssembly"].Value;
                 _configFormAssembly = genCon["ConfigFormAssembly"].Value;
                 _configForm = genCon["ConfigForm"].Value;
@@ -414,9 +414,8 @@ namespace MTImportConfig
             try
             {
                 _paramFile = fileName;
-                SaveSettings();
 
-                return true;
+                return SaveSettings();
             }
             catch(Exception)
             {

@@ -88,6 +88,9 @@ namespace Tests
 
             Get<RadioButton>("rbCSV").Checked = true;
             Leave(Get<TextBox>("txtSeperator"), ";");
+            // A cleared number box takes its setting back instead of failing.
+            Leave(Get<TextBox>("txtCSVDataStart"), "");
+            Assert.Equal("2", Get<TextBox>("txtCSVDataStart").Text);
             Leave(Get<TextBox>("txtCSVDataStart"), "1");
             Get<CheckBox>("chkDelay").Checked = true;
             Leave(Get<TextBox>("txtDelayTime"), "5");

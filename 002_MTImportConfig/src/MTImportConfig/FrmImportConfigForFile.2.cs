@@ -270,15 +270,23 @@ namespace MTImportConfig
 
         private void txtSheetIndex_Leave(object sender, EventArgs e)
         {
-            // The text must parse as a 16-bit integer (-32768 to 32767). Convert.ToInt16 throws on
-            // empty, non-numeric or larger input. The same applies to the other numeric Leave
-            // handlers.
-            _importConfig.SheetIndex = Convert.ToInt16(txtSheetIndex.Text.Trim());
+            // The text must parse as a 16-bit integer (-32768 to 32767). Empty, non-numeric or
+            // larger input keeps the previous value and puts it back in the box. The same applies
+            // to the other numeric Leave handlers.
+            short value;
+            if (short.TryParse(txtSheetIndex.Text.Trim(), out value))
+                _importConfig.SheetIndex = value;
+            else
+                txtSheetIndex.Text = _importConfig.SheetIndex.ToString();
         }
 
         private void txtExcelDataStart_Leave(object sender, EventArgs e)
         {
-            _importConfig.ExcelDataStart = Convert.ToInt16(txtExcelDataStart.Text.Trim());
+            short value;
+            if (short.TryParse(txtExcelDataStart.Text.Trim(), out value))
+                _importConfig.ExcelDataStart = value;
+            else
+                txtExcelDataStart.Text = _importConfig.ExcelDataStart.ToString();
         }
 
         private void txtSeperate_Leave(object sender, EventArgs e)
@@ -288,7 +296,11 @@ namespace MTImportConfig
 
         private void txtCSVDataStart_Leave(object sender, EventArgs e)
         {
-            _importConfig.CSVDataStart = Convert.ToInt16(txtCSVDataStart.Text.Trim());
+            short value;
+            if (short.TryParse(txtCSVDataStart.Text.Trim(), out value))
+                _importConfig.CSVDataStart = value;
+            else
+                txtCSVDataStart.Text = _importConfig.CSVDataStart.ToString();
         }
 
         private void chkDelay_CheckedChanged(object sender, EventArgs e)
@@ -303,7 +315,11 @@ namespace MTImportConfig
 
         private void txtDelayTime_Leave(object sender, EventArgs e)
         {
-            _importConfig.DelayTime = Convert.ToInt16(txtDelayTime.Text.Trim());
+            short value;
+            if (short.TryParse(txtDelayTime.Text.Trim(), out value))
+                _importConfig.DelayTime = value;
+            else
+                txtDelayTime.Text = _importConfig.DelayTime.ToString();
         }
 
         private void btnBakFile_Click(object sender, EventArgs e)

@@ -308,17 +308,25 @@ namespace MTImportConfig
         }
 
         /// <summary>
-        /// Convert.ToInt16 accepts -32768..32767. Empty or non-numeric text throws, and the setting
-        /// keeps its previous value.
+        /// The text must be a 16-bit number, -32768..32767. Empty, non-numeric or larger text keeps
+        /// the setting's previous value, which goes back into the box.
         /// </summary>
         private void txtSheetIndex_Leave(object sender, EventArgs e)
         {
-            _importConfig.SheetIndex = Convert.ToInt16(txtSheetIndex.Text.Trim());
+            short value;
+            if (short.TryParse(txtSheetIndex.Text.Trim(), out value))
+                _importConfig.SheetIndex = value;
+            else
+                txtSheetIndex.Text = _importConfig.SheetIndex.ToString();
         }
 
         private void txtExcelDataStart_Leave(object sender, EventArgs e)
         {
-            _importConfig.ExcelDataStart = Convert.ToInt16(txtExcelDataStart.Text.Trim());
+            short value;
+            if (short.TryParse(txtExcelDataStart.Text.Trim(), out value))
+                _importConfig.ExcelDataStart = value;
+            else
+                txtExcelDataStart.Text = _importConfig.ExcelDataStart.ToString();
         }
 
         private void txtSeperate_Leave(object sender, EventArgs e)
@@ -328,7 +336,11 @@ namespace MTImportConfig
 
         private void txtCSVDataStart_Leave(object sender, EventArgs e)
         {
-            _importConfig.CSVDataStart = Convert.ToInt16(txtCSVDataStart.Text.Trim());
+            short value;
+            if (short.TryParse(txtCSVDataStart.Text.Trim(), out value))
+                _importConfig.CSVDataStart = value;
+            else
+                txtCSVDataStart.Text = _importConfig.CSVDataStart.ToString();
         }
 
         private void chkDelay_CheckedChanged(object sender, EventArgs e)
@@ -343,7 +355,11 @@ namespace MTImportConfig
 
         private void txtDelayTime_Leave(object sender, EventArgs e)
         {
-            _importConfig.DelayTime = Convert.ToInt16(txtDelayTime.Text.Trim());
+            short value;
+            if (short.TryParse(txtDelayTime.Text.Trim(), out value))
+                _importConfig.DelayTime = value;
+            else
+                txtDelayTime.Text = _importConfig.DelayTime.ToString();
         }
 
         private void btnBakFile_Click(object sender, EventArgs e)

@@ -415,12 +415,13 @@ namespace MTImportConfig
 
 
         /// <summary>
-        /// The overlay keeps the cell's old position, so it is hidden on scroll instead of being
-        /// left over the wrong row.
+        /// The overlays keep the cell's old position, so they are hidden on scroll instead of
+        /// being left over the wrong row.
         /// </summary>
         private void HideWhenScroll(object sender, ScrollEventArgs e)
         {
             this.cboFieldList.Visible = false;
+            this.cboRegularDesc.Visible = false;
         }
 
         /// <summary>
@@ -606,6 +607,7 @@ namespace MTImportConfig
             DataGridViewTextBoxEditingControl tb = (DataGridViewTextBoxEditingControl)e.Control;
             // Selects the whole cell text, so typing replaces the old value.
             tb.SelectAll();            
+            tb.KeyPress -= new KeyPressEventHandler(Cells_KeyPress);
             tb.KeyPress += new KeyPressEventHandler(Cells_KeyPress);
         }        
 

@@ -469,11 +469,12 @@ namespace MTImportConfig
         }
 
         /// <summary>
-        /// The overlay does not follow scrolled cells, so it is hidden.
+        /// The overlays do not follow scrolled cells, so they are hidden.
         /// </summary>
         private void HideWhenScroll(object sender, ScrollEventArgs e)
         {
             cboFieldList.Visible = false;
+            cboRegularDesc.Visible = false;
         }
 
         /// <summary>
@@ -646,14 +647,15 @@ namespace MTImportConfig
         }
 
         /// <summary>
-        /// A handler is added each time an editing TextBox appears, so Cells_KeyPress checks the
-        /// column itself.
+        /// The grid reuses its editing TextBox, so the handler is taken off before it is added
+        /// again. Cells_KeyPress checks the column itself.
         /// </summary>
         private void grdFileFormat_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             TextBox textBox = (TextBox)e.Control;
             textBox.SelectAll();
 
+            textBox.KeyPress -= Cells_KeyPress;
             textBox.KeyPress += Cells_KeyPress;
         }
 

@@ -54,9 +54,9 @@ namespace Tests
         [Fact]
         public void DateAndStandardRulesFallBackOnEmptyOrBadValues()
         {
-            Assert.Equal("2020-03-04 01:05:00", Run(new DateTimeRegular(), "", "DateTime", "03/04/2020 13:05"));
-            Assert.Equal("0001-01-01 12:00:00", Run(new DateTimeRegular(), "", "DateTime", "soon"));
-            Assert.Equal("0001-01-01 12:00:00", Run(new DateTimeRegular(), "", "string", "03/04/2020"));
+            Assert.Equal("2020-03-04 13:05:00", Run(new DateTimeRegular(), "", "DateTime", "03/04/2020 13:05"));
+            Assert.Equal("0001-01-01 00:00:00", Run(new DateTimeRegular(), "", "DateTime", "soon"));
+            Assert.Equal("0001-01-01 00:00:00", Run(new DateTimeRegular(), "", "string", "03/04/2020"));
             Assert.Equal("0", Run(new StandardRegular(), "", "integer", ""));
             Assert.Equal("", Run(new StandardRegular(), "", "string", ""));
             Assert.Equal("Pear", Run(new StandardRegular(), "", "string", "Pear"));

@@ -51,7 +51,7 @@ namespace MTImportConfig.Regular
             string type = "system." + fieldEntity.FieldType;
             if (type.ToLower() != typeof(DateTime).ToString().ToLower())
             {
-                return DateTime.MinValue.ToString("yyyy-MM-dd hh:mm:ss");
+                return DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss");
             }
 
             try
@@ -74,15 +74,14 @@ namespace MTImportConfig.Regular
                 // Parsing uses en-US rules, so "1/2/2007" means January 2.
                 DateTime time = DateTime.Parse(fieldValue, format);
 
-                // "hh" is a 12-hour clock with no AM/PM marker, so 13:05 and 01:05 are both
-                // written as "01:05".
-                return time.ToString("yyyy-MM-dd hh:mm:ss");
+                // "HH" is the 24-hour clock, so 13:05 stays "13:05".
+                return time.ToString("yyyy-MM-dd HH:mm:ss");
             }
             catch (Exception)
             {
                 // Empty or unparsable input gives MinValue rather than an error, so bad dates pass
                 // through silently.
-                return DateTime.MinValue.ToString("yyyy-MM-dd hh:mm:ss");
+                return DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
 

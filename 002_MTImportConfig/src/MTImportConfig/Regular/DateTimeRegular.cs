@@ -72,9 +72,8 @@ namespace MTImportConfig.Regular
             {
                 DateTime temp = DateTime.MinValue;
 
-                // Non-date fields get MinValue, which prints as "0001-01-01 12:00:00" because hh
-                // shows midnight as 12.
-                return temp.ToString("yyyy-MM-dd hh:mm:ss");
+                // Non-date fields get MinValue, which prints as "0001-01-01 00:00:00".
+                return temp.ToString("yyyy-MM-dd HH:mm:ss");
             }
 
             try
@@ -82,10 +81,10 @@ namespace MTImportConfig.Regular
                 //定義格式化器
                 IFormatProvider format = new CultureInfo("en-US", true);
                 // Parsing always uses en-US rules, whatever the thread culture. "03/04/2020" is
-                // read as March 4 and printed as "2020-03-04 12:00:00".
+                // read as March 4 and printed as "2020-03-04 00:00:00".
                 DateTime time = DateTime.Parse(fieldValue, format);
-                // hh is the 12-hour clock with no AM or PM marker, so 13:05 prints as 01:05.
-                string value = time.ToString("yyyy-MM-dd hh:mm:ss");
+                // HH is the 24-hour clock, so 13:05 prints as 13:05.
+                string value = time.ToString("yyyy-MM-dd HH:mm:ss");
 
                 return value;
             }
@@ -93,7 +92,7 @@ namespace MTImportConfig.Regular
             {
                 // Unparsable text also yields the MinValue string rather than an error.
                 DateTime temp = DateTime.MinValue;
-                string value = temp.ToString("yyyy-MM-dd hh:mm:ss");
+                string value = temp.ToString("yyyy-MM-dd HH:mm:ss");
 
                 return value;
             }

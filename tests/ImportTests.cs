@@ -56,7 +56,7 @@ namespace Tests
 
             Assert.True(RunImport());
 
-            Assert.Equal(new[] { "1001,Apple, red,1.99,,0,0,0,7,,5,1001", "1002,Pear,,,1,0,0,0,,0,0" }, Export("PLU"));
+            Assert.Equal(new[] { "1001,\"Apple, red\",1.99,,0,0,0,7,,5,1001", "1002,Pear,,,1,0,0,0,,0,0" }, Export("PLU"));
         }
 
         [Fact]
@@ -111,7 +111,7 @@ namespace Tests
             Assert.True(RunImport());
             Assert.Equal("1001\tApple\t1.99\t\t0\t0\t0\t7\t\t5\t1001", Export("PLU")[0]);
 
-            // Without a part_ field the ET export stays empty, without plu_nr the PLU export.
+            // Without a part_ field no ET export is written, without plu_nr no PLU export.
             string scheme = Path.Combine(Dir, "ParseParam.xml");
             XDocument shipped = XDocument.Load(scheme);
             foreach (string field in new[] { "part_a", "plu_nr" })
@@ -121,8 +121,9 @@ namespace Tests
                     .SetElementValue("FieldName", field == "part_a" ? "Extra_Text_Nr" : "VK_Preis2");
                 changed.Save(scheme);
                 Assert.True(RunImport());
-                Assert.Equal(field == "part_a" ? 0 : 2, Export("ET").Length);
-                Assert.Equal(field == "part_a" ? 2 : 0, Export("PLU").Length);
+                string skipped = field == "part_a" ? "ET" : "PLU";
+                Assert.False(File.Exists(Path.Combine(Dir, "Export_" + skipped + ".csv")));
+                Assert.Equal(2, Export(skipped == "ET" ? "PLU" : "ET").Length);
             }
         }
 

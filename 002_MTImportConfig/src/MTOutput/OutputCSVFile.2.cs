@@ -49,15 +49,15 @@ namespace MTOutput
             {
                 foreach (DataTable dataTable in dataSet.Tables)
                 {
+                    // ET is skipped before its file is created, so with HasET false no
+                    // Export_ET.csv is left.
+                    if (dataTable.TableName.ToUpper() == "ET" && !Utility.HasET)
+                    {
+                        continue;
+                    }
+
                     using (FileStream fs = new FileStream(destFilePathPreName + dataTable.TableName + ".csv", FileMode.Create))
                     {
-                        // The file is created, and so emptied, before ET is skipped, so with HasET
-                        // false an empty Export_ET.csv remains.
-                        if (dataTable.TableName.ToUpper() == "ET" && !Utility.HasET)
-                        {
-                            continue;
-                        }
-
                         foreach (DataRow dataRow in dataTable.Rows)
                         {
                             //2006/12/21 将DataRow转换为符合目标机格式(目前只支持CSV文件)的字符串
@@ -65,9 +65,13 @@ namespace MTOutput
 
                             foreach (DataColumn column in dataTable.Columns)
                             {
-                                // Quotes are doubled, but values are never wrapped in quotes, so a
-                                // value containing the separator splits into extra columns.
+                                // Quotes are doubled, and a value containing the separator or a
+                                // quote is wrapped in quotes, so it stays one column.
                                 string value = dataRow[column].ToString().Replace("\"", "\"\"");
+                                if ((exportSplit.Length > 0 && value.Contains(exportSplit)) || value.Contains("\""))
+                                {
+                                    value = "\"" + value + "\"";
+                                }
                                 builder.AppendFormat("{0}" + exportSplit, value);
                             }
 

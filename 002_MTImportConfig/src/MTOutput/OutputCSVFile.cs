@@ -48,23 +48,23 @@ namespace MTOutput
                 //遍歷輸出文件
                 foreach (DataTable dataTable in dataSet.Tables)
                 {
+                    // A table that is switched off is skipped before its file is created, so no
+                    // file of its name is left.
+                    if (dataTable.TableName.ToUpper() == "ET" && BrasaLor.Utility.HasET == false)
+                        continue;
+                    if (dataTable.TableName.ToUpper() == "PLU" && BrasaLor.Utility.HasPLU == false)
+                        continue;
                     //定義FileStream對象
                     using (FileStream fsWrite = new FileStream(curPath + dataTable.TableName + ".csv", FileMode.Create))
                     {
-                        // The file is opened with FileMode.Create before this check, so a table
-                        // skipped here still leaves an empty file of its name.
-                        if (dataTable.TableName.ToUpper() == "ET" && BrasaLor.Utility.HasET == false)
-                            continue;
-                        if (dataTable.TableName.ToUpper() == "PLU" && BrasaLor.Utility.HasPLU == false)
-                            continue;
                         foreach (DataRow dataRow in dataTable.Rows)
                         {
                             System.Text.StringBuilder row = new StringBuilder();
 
                             foreach (DataColumn column in dataTable.Columns)
                             {
-                                // Embedded double quotes are doubled, but the value itself is not
-                                // enclosed in quotes.
+                                // Embedded double quotes are doubled; Enclose puts a value that
+                                // holds the separator or a quote in quotes.
                                 string tmpstr = dataRow[column].ToString().Replace("\"", "\"\"");
                                 if (dataTable.TableName.ToUpper() == "PLU")
                                 {
@@ -78,16 +78,16 @@ namespace MTOutput
                                                 // current culture. In en-US "1.50" is written as
                                                 // 1.5. Text that does not parse is written
                                                 // unchanged.
-                                                row.AppendFormat("{0}" + strSplit, double.Parse(tmpstr));
+                                                row.AppendFormat("{0}" + strSplit, Enclose(double.Parse(tmpstr).ToString(), strSplit));
                                             }
                                             catch
                                             {
-                                                row.AppendFormat("{0}" + strSplit, tmpstr);
+                                                row.AppendFormat("{0}" + strSplit, Enclose(tmpstr, strSplit));
                                             }
                                         }
-                                        else row.AppendFormat("{0}" + strSplit, tmpstr);
+                                        else row.AppendFormat("{0}" + strSplit, Enclose(tmpstr, strSplit));
                                     }
-                                    else row.AppendFormat("{0}" + strSplit, tmpstr);
+                                    else row.AppendFormat("{0}" + strSplit, Enclose(tmpstr, strSplit));
                                 }
                                 else
                                     if (column.ColumnName.ToLower() == "extra_text_nr" || column.ColumnName.ToLower() == "departmentno")
@@ -95,14 +95,14 @@ namespace MTOutput
                                         // Outside the PLU table only these columns and the part
                                         // columns below are written. Every other column is left
                                         // out of the row.
-                                        row.AppendFormat("{0}" + strSplit, tmpstr);
+                                        row.AppendFormat("{0}" + strSplit, Enclose(tmpstr, strSplit));
 
                                     }
                                     else if (column.ColumnName.ToLower() == "part_a" || column.ColumnName.ToLower() == "part_b" || column.ColumnName.ToLower() == "part_c" || column.ColumnName.ToLower() == "part_d")
                                     {
                                         // Each text part is prefixed with a font tag in front of
                                         // its value.
-                                        row.AppendFormat("<p font=0>{0}" + strSplit, tmpstr);
+                                        row.AppendFormat("{0}" + strSplit, Enclose("<p font=0>" + tmpstr, strSplit));
                                     }
                             }
 
@@ -127,5 +127,17 @@ namespace MTOutput
 		}
 
         #endregion
+
+        /// <summary>
+        /// Puts a field that holds the separator or a quote in quotes, so it stays one column.
+        /// </summary>
+        private static string Enclose(string field, string split)
+        {
+            if ((split.Length > 0 && field.Contains(split)) || field.Contains("\""))
+            {
+                return "\"" + field + "\"";
+            }
+            return field;
+        }
     }
 }

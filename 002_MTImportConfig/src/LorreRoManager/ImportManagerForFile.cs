@@ -156,7 +156,7 @@ namespace LorreRoManager
                     //複製文件到目的目錄
                     if (_importConfig.IsBackup)
                     {
-                        string sFile = "Import_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".csv";
+                        string sFile = "Import_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv";
                         if (!Directory.Exists(_importConfig.BakFolder))
                         {
                             Directory.CreateDirectory(_importConfig.BakFolder);

@@ -20,7 +20,7 @@ namespace MTImport
             {
                 ImportFileEntity importFileEntity = this.GetImportFileEntity();
                 //增加对地址的处理
-                FtpWebRequest download = (FtpWebRequest)WebRequest.Create(string.Format("{0}/{1}",
+                FtpWebRequest download = (FtpWebRequest)WebRequest.Create(string.Format("{0}{1}",
                     this.CheckUrlName(importFileEntity.ImportURL), importFileEntity.FileName));
                 download.Credentials = new NetworkCredential(importFileEntity.UserName, importFileEntity.Password);
                 // The old import file is deleted only after the server answers, so a failed

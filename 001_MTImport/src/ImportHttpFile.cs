@@ -26,12 +26,14 @@ namespace MTImport
                     File.Delete(toFile);
                 }
                 string filename = null;
-                WebClient wc = new WebClient();
-                //增加对地址的处理
-                filename = this.CheckUrlName(importFileEntity.ImportURL) + importFileEntity.FileName;
-                // toFile was deleted first, so any failure here leaves no import file behind, and
-                // the result is false.
-                wc.DownloadFile(filename, toFile);
+                using (WebClient wc = new WebClient())
+                {
+                    //增加对地址的处理
+                    filename = this.CheckUrlName(importFileEntity.ImportURL) + importFileEntity.FileName;
+                    // toFile was deleted first, so any failure here leaves no import file behind, and
+                    // the result is false.
+                    wc.DownloadFile(filename, toFile);
+                }
             }
             catch (Exception)
             {

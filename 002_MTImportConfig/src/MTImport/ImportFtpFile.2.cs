@@ -17,9 +17,8 @@ namespace MTImport
             try
             {
                 ImportFileEntity ImportEntity = GetImportFileEntity();
-                // The format adds a second slash after CheckUrlName, giving "base//file"; the FTP
-                // server must accept that path.
-                FtpWebRequest req = (FtpWebRequest)WebRequest.Create(string.Format("{0}/{1}", CheckUrlName(ImportEntity.ImportURL), ImportEntity.FileName));
+                // CheckUrlName already ends the base in a slash, giving "base/file".
+                FtpWebRequest req = (FtpWebRequest)WebRequest.Create(string.Format("{0}{1}", CheckUrlName(ImportEntity.ImportURL), ImportEntity.FileName));
                 req.Credentials = new NetworkCredential(ImportEntity.UserName, ImportEntity.Password);
                 using (FtpWebResponse rps = (FtpWebResponse)req.GetResponse())
                 {

@@ -21,8 +21,8 @@ namespace MTImport
             {
 
                 ImportFileEntity fileEntity = GetImportFileEntity();
-                // The address is the checked base URL, a slash and the file name.
-                string url = string.Format("{0}/{1}", CheckUrlName(fileEntity.ImportURL), fileEntity.FileName);
+                // The address is the checked base URL, which ends in a slash, and the file name.
+                string url = string.Format("{0}{1}", CheckUrlName(fileEntity.ImportURL), fileEntity.FileName);
                 FtpWebRequest request = (FtpWebRequest)FtpWebRequest.Create(url);
                 request.Credentials = new NetworkCredential(fileEntity.UserName, fileEntity.Password);
 

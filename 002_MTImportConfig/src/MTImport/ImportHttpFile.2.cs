@@ -25,10 +25,11 @@ namespace MTImport
                     File.Delete(toFile);
                 }
                 string httpFileUrl = null;
-                WebClient web = new WebClient();
-                // No extra slash is added here, unlike the FTP importer.
-                httpFileUrl = (CheckUrlName(ImportEntity.ImportURL) + ImportEntity.FileName);
-                web.DownloadFile(httpFileUrl, toFile);
+                using (WebClient web = new WebClient())
+                {
+                    httpFileUrl = (CheckUrlName(ImportEntity.ImportURL) + ImportEntity.FileName);
+                    web.DownloadFile(httpFileUrl, toFile);
+                }
             }
             catch (Exception)
             {

@@ -22,10 +22,12 @@ namespace MTImport
 
                 string url = null;
 
-                WebClient wc = new WebClient();
-                url = CheckUrlName(entity.ImportURL) + entity.FileName;
+                using (WebClient wc = new WebClient())
+                {
+                    url = CheckUrlName(entity.ImportURL) + entity.FileName;
 
-                wc.DownloadFile(url, toFile);
+                    wc.DownloadFile(url, toFile);
+                }
             }
             catch (Exception)
             {

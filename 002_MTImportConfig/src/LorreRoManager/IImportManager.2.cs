@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using LorreRoManager.ImportManagerEvent;
+using static LorreRoManager.ImportManagerEvent;
 
 namespace LorreRoManager
 {

@@ -9,7 +9,7 @@ using BrasaLor;
 using MTImportConfig;
 using MTParseFile;
 using MTOutput;
-using LorreRoManager.ImportManagerEvent;
+using static LorreRoManager.ImportManagerEvent;
 using MTImport;
 
 namespace LorreRoManager

@@ -330,11 +330,11 @@ namespace MTParseFile
             Dictionary<string, DataRow> list = rowList;
 
             //去掉首尾的“”，或者''，存储csv的时候会加上
-            if ((fieldValue.StartsWith("\"") && fieldValue.EndsWith("\""))
-             || (fieldValue.StartsWith("'") && fieldValue.EndsWith("'")))
+            if (fieldValue.Length > 1 && ((fieldValue.StartsWith("\"") && fieldValue.EndsWith("\""))
+             || (fieldValue.StartsWith("'") && fieldValue.EndsWith("'"))))
             {
-                // Both ends must carry the same kind of quote. A lone quote character also passes
-                // this test; Substring(1, -1) then throws.
+                // Both ends must carry the same kind of quote. A lone quote character is kept as
+                // it is.
                 fieldValue = fieldValue.Substring(1, fieldValue.Length - 2);
             }
 

@@ -21,7 +21,7 @@ namespace BrasaLor
         public static string sConfigPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Config\\Config.ini";
 
         [DllImport("kernel32")]
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
 
         [DllImport("kernel32")]
         private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
@@ -99,8 +99,8 @@ namespace BrasaLor
             {
                 // Encoding.Default is the system ANSI code page, so characters outside it may not
                 // be written as they are.
-                byte[] info = Encoding.Default.GetBytes(log + "\n\r");
-                fs.Write(info, 0, Encoding.Default.GetByteCount(log + "\n\r"));
+                byte[] info = Encoding.Default.GetBytes(log + "\r\n");
+                fs.Write(info, 0, Encoding.Default.GetByteCount(log + "\r\n"));
                 fs.Close();
             }
             catch (Exception)

@@ -88,8 +88,8 @@ long GetPrivateProfileString(const char *section, const char *key, const char *d
     return (long)n;
 }
 
-long WritePrivateProfileString(const char *section, const char *key, const char *val,
-                               const char *file)
+int WritePrivateProfileString(const char *section, const char *key, const char *val,
+                              const char *file)
 {
     char path[LINE_MAX_LEN], line[LINE_MAX_LEN], copy[LINE_MAX_LEN];
     char *text = NULL;

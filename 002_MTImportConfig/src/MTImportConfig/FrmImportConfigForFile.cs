@@ -307,26 +307,14 @@ namespace MTImportConfig
             }
         }
 
-        /// <summary>
-        /// The text must be a 16-bit number, -32768..32767. Empty, non-numeric or larger text keeps
-        /// the setting's previous value, which goes back into the box.
-        /// </summary>
         private void txtSheetIndex_Leave(object sender, EventArgs e)
         {
-            short value;
-            if (short.TryParse(txtSheetIndex.Text.Trim(), out value))
-                _importConfig.SheetIndex = value;
-            else
-                txtSheetIndex.Text = _importConfig.SheetIndex.ToString();
+            _importConfig.SheetIndex = ReadInt16(txtSheetIndex, _importConfig.SheetIndex);
         }
 
         private void txtExcelDataStart_Leave(object sender, EventArgs e)
         {
-            short value;
-            if (short.TryParse(txtExcelDataStart.Text.Trim(), out value))
-                _importConfig.ExcelDataStart = value;
-            else
-                txtExcelDataStart.Text = _importConfig.ExcelDataStart.ToString();
+            _importConfig.ExcelDataStart = ReadInt16(txtExcelDataStart, _importConfig.ExcelDataStart);
         }
 
         private void txtSeperate_Leave(object sender, EventArgs e)
@@ -336,11 +324,7 @@ namespace MTImportConfig
 
         private void txtCSVDataStart_Leave(object sender, EventArgs e)
         {
-            short value;
-            if (short.TryParse(txtCSVDataStart.Text.Trim(), out value))
-                _importConfig.CSVDataStart = value;
-            else
-                txtCSVDataStart.Text = _importConfig.CSVDataStart.ToString();
+            _importConfig.CSVDataStart = ReadInt16(txtCSVDataStart, _importConfig.CSVDataStart);
         }
 
         private void chkDelay_CheckedChanged(object sender, EventArgs e)
@@ -355,11 +339,7 @@ namespace MTImportConfig
 
         private void txtDelayTime_Leave(object sender, EventArgs e)
         {
-            short value;
-            if (short.TryParse(txtDelayTime.Text.Trim(), out value))
-                _importConfig.DelayTime = value;
-            else
-                txtDelayTime.Text = _importConfig.DelayTime.ToString();
+            _importConfig.DelayTime = ReadInt16(txtDelayTime, _importConfig.DelayTime);
         }
 
         private void btnBakFile_Click(object sender, EventArgs e)
@@ -377,6 +357,21 @@ namespace MTImportConfig
         private void txtBakFolder_Leave(object sender, EventArgs e)
         {
             _importConfig.BakFolder = txtBakFolder.Text;
+        }
+
+        /// <summary>
+        /// The box's text as a 16-bit number (-32768..32767). Empty, non-numeric or larger text
+        /// gives the previous value, which goes back into the box.
+        /// </summary>
+        private static int ReadInt16(TextBox box, int previous)
+        {
+            short value;
+            if (short.TryParse(box.Text.Trim(), out value))
+            {
+                return value;
+            }
+            box.Text = previous.ToString();
+            return previous;
         }
 
         /// <summary>

@@ -40,9 +40,9 @@ namespace BrasaLor
             if (File.Exists(iniFilePath))
             {
                 // Values longer than the 1024-character buffer come back truncated.
-                StringBuilder temp = new StringBuilder(1024);
-                GetPrivateProfileString(Section, Key, NoText, temp, 1024, iniFilePath);
-                return temp.ToString();
+                StringBuilder retVal = new StringBuilder(1024);
+                GetPrivateProfileString(Section, Key, NoText, retVal, retVal.Capacity, iniFilePath);
+                return retVal.ToString();
             }
             else
             {
@@ -64,9 +64,9 @@ namespace BrasaLor
             // here.
             if (File.Exists(iniFilePath))
             {
-                long OpStation = WritePrivateProfileString(Section, Key, Value, iniFilePath);
+                int result = WritePrivateProfileString(Section, Key, Value, iniFilePath);
                 // The API returns zero on failure.
-                if (OpStation == 0)
+                if (result == 0)
                 {
                     return false;
                 }

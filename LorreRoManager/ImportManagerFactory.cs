@@ -16,13 +16,13 @@ namespace LorreRoManager
             try
             {
                 //获取
-                ConfigCollection<GeneralConfigElement> _autoImportConfigElement = ConfigManager<GeneralConfigElement>.ReadSection(Utility.ConfigFile, code);
+                ConfigCollection<GeneralConfigElement> generalConfig = ConfigManager<GeneralConfigElement>.ReadSection(Utility.ConfigFile, code);
 
-                Assembly assembly = Assembly.Load(_autoImportConfigElement["ImportManagerAssembly"].Value);
+                Assembly assembly = Assembly.Load(generalConfig["ImportManagerAssembly"].Value);
 
                 // The class needs a public constructor taking the code as its single string
                 // argument.
-                return assembly.CreateInstance(_autoImportConfigElement["ImportManagerClassName"].Value, false, BindingFlags.CreateInstance, null, new string[] { code }, null, null) as IImportManager;
+                return assembly.CreateInstance(generalConfig["ImportManagerClassName"].Value, false, BindingFlags.CreateInstance, null, new string[] { code }, null, null) as IImportManager;
 
             }
             catch (Exception)

@@ -42,10 +42,10 @@ namespace LorreRoManager
             if (_importConfig.ParamFieldListDS != null)
             {
                 // Only the first table of the field list is checked.
-                for (int il = 0; il < _importConfig.ParamFieldListDS.Tables[0].Rows.Count; il++)
+                for (int i = 0; i < _importConfig.ParamFieldListDS.Tables[0].Rows.Count; i++)
                 {
-                    if ((_importConfig.ParamFieldListDS.Tables[0].Rows[il]["FieldName"].ToString().ToLower().Contains("part_"))
-                        && _importConfig.ParamFieldListDS.Tables[0].Rows[il]["FieldBelongs"].ToString().Contains("ET"))
+                    if ((_importConfig.ParamFieldListDS.Tables[0].Rows[i]["FieldName"].ToString().ToLower().Contains("part_"))
+                        && _importConfig.ParamFieldListDS.Tables[0].Rows[i]["FieldBelongs"].ToString().Contains("ET"))
                     {
                         Utility.HasET = true;
                         break;
@@ -70,11 +70,11 @@ namespace LorreRoManager
             string strConfigFile = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Config\\Config.ini";
             // FetchMethod in Config\Config.ini beside the entry assembly picks the fetch class.
             // For example, "Local" gives MTImport.ImportLocalFile.
-            string trans = Utility.ReadIniData("Import", "FetchMethod", "", strConfigFile);
+            string fetchMethod = Utility.ReadIniData("Import", "FetchMethod", "", strConfigFile);
 
             // 复制文件
             e.Percent += 10;
-            e.ProcessInfo = String.Format(MulUtilty.GetPrompt("Str_GetFile"), trans);
+            e.ProcessInfo = String.Format(MulUtilty.GetPrompt("Str_GetFile"), fetchMethod);
             e.ErrorInfo = String.Empty;
             Notify(this, e);
             Thread.Sleep(100);
@@ -85,7 +85,7 @@ namespace LorreRoManager
                 // throw when the file is absent.
                 File.Delete(Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\Import.csv");
                 // 转入文件
-                string strImport = String.Format("MTImport.Import{0}File", trans);
+                string strImport = String.Format("MTImport.Import{0}File", fetchMethod);
                 IImport import = ImportFactory.CreateInstance(_importConfig.ImportAssembly,
                                                         strImport,
                                                         _code);

@@ -37,9 +37,7 @@ namespace LorreRoManager
         public ImportManagerForFile(string code)
             : base(code)
         {
-            // Reassigning the current culture to itself changes nothing. The next line then makes
-            // the UI culture match it.
-            Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentCulture;
+            // The UI culture is made to match the current culture.
             Thread.CurrentThread.CurrentUICulture = Thread.CurrentThread.CurrentCulture;
 
             // The cast throws if the configured class is not ImportConfigForFile. A null from the
@@ -102,13 +100,13 @@ namespace LorreRoManager
             string sConfigPath = BrasaLor.Utility.sConfigPath;
             // The fetch method name builds the import class name: "Ftp" gives
             // "MTImport.ImportFtpFile".
-            string sName = Utility.ReadIniData("Import", "FetchMethod", string.Empty, sConfigPath);
+            string fetchMethod = Utility.ReadIniData("Import", "FetchMethod", string.Empty, sConfigPath);
 
             //提示：開始獲取
             eventArgs.Percent = eventArgs.Percent + 10;
             // On full success Percent runs 10, 30, 40, 60, 70, 90, then 100. Failure paths jump
             // straight to 100.
-            eventArgs.ProcessInfo = string.Format(MulUtilty.GetPrompt("Str_GetFile"), sName);
+            eventArgs.ProcessInfo = string.Format(MulUtilty.GetPrompt("Str_GetFile"), fetchMethod);
             eventArgs.ErrorInfo = string.Empty;
             Notify(this, eventArgs);
 
@@ -120,7 +118,7 @@ namespace LorreRoManager
                 // copies a file from an earlier run.
                 File.Delete(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Import.csv");
 
-                string className = "MTImport.Import" + sName + "File";
+                string className = "MTImport.Import" + fetchMethod + "File";
                 //獲取文件
                 MTImport.IImport import =
                     MTImport.ImportFactory.CreateInstance(_importConfig.ImportAssembly, className, _code);

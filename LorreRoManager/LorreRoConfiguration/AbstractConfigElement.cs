@@ -21,7 +21,6 @@ namespace LorreRoConfiguration
             // GetProperties has no fixed order, so a subclass should mark only one key.
             PropertyInfo[] propertys = this.GetType().GetProperties();
             object[] atts;
-            string value;
 
             foreach (PropertyInfo info in propertys)
             {
@@ -35,8 +34,7 @@ namespace LorreRoConfiguration
                         if (((System.Configuration.ConfigurationPropertyAttribute)att).IsKey)
                         {
                             // A key property whose value is null throws here.
-                            value = info.GetValue(this, null).ToString();
-                            return value;
+                            return info.GetValue(this, null).ToString();
                         }
                     }
                 }

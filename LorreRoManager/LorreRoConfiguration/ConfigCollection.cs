@@ -17,8 +17,7 @@ namespace LorreRoConfiguration
 
         protected override object GetElementKey(ConfigurationElement element)
         {
-            T task = (T)element;
-            return task.ElementKey;
+            return ((T)element).ElementKey;
         }
 
         public override ConfigurationElementCollectionType CollectionType

@@ -132,15 +132,15 @@ namespace MTParseFile
         protected void GenerateConfigFieldList()
         {
             _configFieldList = new Dictionary<string, Dictionary<string, FieldEntity>>();
-            IImportConfig crmConfig = ImportConfigFactory.CreateConfig(_code);
+            IImportConfig importConfig = ImportConfigFactory.CreateConfig(_code);
 
-            foreach ( DataTable crmTempTable in _destDS.Tables)
+            foreach ( DataTable destTable in _destDS.Tables)
             {
                 Dictionary<string, FieldEntity> tempFieldHash = new Dictionary<string, FieldEntity>();
 
-                foreach ( DataColumn crmTempColumn in crmTempTable.Columns)
+                foreach ( DataColumn destColumn in destTable.Columns)
                 {
-                    FieldEntity  tempField = crmConfig.GetFieldEntityFromFieldName(crmTempColumn.ColumnName);
+                    FieldEntity  tempField = importConfig.GetFieldEntityFromFieldName(destColumn.ColumnName);
                     // Only fields with a FieldRelation are kept, because ParseValue runs relations
                     // from this map. The first entry per FieldName wins.
                     if (tempField != null && tempField.FieldRelation != null)
@@ -151,9 +151,9 @@ namespace MTParseFile
                         }
                     }
                 }
-                if (!_configFieldList.ContainsKey(crmTempTable.TableName))
+                if (!_configFieldList.ContainsKey(destTable.TableName))
                 {
-                    _configFieldList.Add(crmTempTable.TableName, tempFieldHash);
+                    _configFieldList.Add(destTable.TableName, tempFieldHash);
                 }
             }
         }
@@ -210,24 +210,18 @@ namespace MTParseFile
                 tempRowHash.Add(tempTable.TableName, tempTable.NewRow());
             }
 
-             {
-                 {
+            // Missing trailing cells are passed as empty strings so each rule still runs.
+            // Extra cells are ignored.
+            for (int i = 0; i < _paramsFieldList.Length; i++)
+            {
 
-                     // Missing trailing cells are passed as empty strings so each rule still runs.
-                     // Extra cells are ignored.
-                     for (int i = 0; i < _paramsFieldList.Length; i++)
-                     {
-
-                         string fieldValue = "";
-                         if (i < fieldValueCells.Length)
-                         {
-                             //去掉前后空格
-                             fieldValue = fieldValueCells[i].ToString().Trim();
-                         }
-                         tempRowHash = ExecueRegular(_paramsFieldList[i], fieldValue, tempRowHash);
-                     }
-
-                 }
+                string fieldValue = "";
+                if (i < fieldValueCells.Length)
+                {
+                    //去掉前后空格
+                    fieldValue = fieldValueCells[i].Trim();
+                }
+                tempRowHash = ExecueRegular(_paramsFieldList[i], fieldValue, tempRowHash);
             }
             //添加NewRow
             foreach (DataTable tempTable in _destDS.Tables)

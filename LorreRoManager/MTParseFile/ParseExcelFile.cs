@@ -41,7 +41,7 @@ namespace MTParseFile
             Excel.Application exApp = new Excel.Application();
             // Keep the caller's culture so the finally block can restore it after the en-US retry
             // below.
-            CultureInfo tci = Thread.CurrentThread.CurrentCulture;
+            CultureInfo threadCulture = Thread.CurrentThread.CurrentCulture;
             try
             {
                 // Excel events stay off while the workbook opens and are turned back on once it is
@@ -86,9 +86,7 @@ namespace MTParseFile
                     xlSheet = (Excel.Worksheet)xlBook.Worksheets[sheetIndex];
                 }
                 
-                int iRowIndex = importConfigFile.ExcelDataStart;
-
-                int irow = iRowIndex;
+                int irow = importConfigFile.ExcelDataStart;
                 while (irow <= xlSheet.UsedRange.Rows.Count)
                 {
                     string[] rowValue = new String[xlSheet.UsedRange.Columns.Count];
@@ -141,14 +139,14 @@ namespace MTParseFile
             {
                 Utility.WriteLog("Parse file error : line " + Convert.ToString(rows + errors) + " error info :" + ex.Message);
                 exApp.Quit();
-                this.ParseError((int)-1);
+                this.ParseError(-1);
                 return null;
             }
             finally
             {
                 // This runs on every path, including a failed open, so the culture is restored and
                 // Excel is told to quit.
-                Thread.CurrentThread.CurrentCulture = tci;
+                Thread.CurrentThread.CurrentCulture = threadCulture;
                 exApp.Quit();
                 exApp = null;
                 // Forces a collection so the released COM references are freed.

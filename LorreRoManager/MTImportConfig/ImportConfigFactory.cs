@@ -21,22 +21,20 @@ namespace MTImportConfig
             try
             {
                 //讀取配置文件
-                LorreRoConfiguration.ConfigCollection<LorreRoConfiguration.GeneralConfigElement> generallConfig = LorreRoConfiguration.ConfigManager<LorreRoConfiguration.GeneralConfigElement>.ReadSection(BrasaLor.Utility.ConfigFile, code);
+                LorreRoConfiguration.ConfigCollection<LorreRoConfiguration.GeneralConfigElement> generalConfig = LorreRoConfiguration.ConfigManager<LorreRoConfiguration.GeneralConfigElement>.ReadSection(BrasaLor.Utility.ConfigFile, code);
 
                 //程序集
-                Assembly configAssembly = Assembly.Load(generallConfig["ConfigFormAssembly"].Value);
+                Assembly configAssembly = Assembly.Load(generalConfig["ConfigFormAssembly"].Value);
 
                 //窗體
-                Form form = configAssembly.CreateInstance(generallConfig["ConfigForm"].Value, false, BindingFlags.CreateInstance, null, new object[] {code}, null, null) as Form;
-
                 // The "as" cast yields null when the created type is not a Form.
-                return form;
+                return configAssembly.CreateInstance(generalConfig["ConfigForm"].Value, false, BindingFlags.CreateInstance, null, new object[] {code}, null, null) as Form;
             }
             catch (Exception err)
             {
                 // Errors are shown to the user and null is returned, so callers must check the
                 // result.
-                MessageBox.Show(err.Message.ToString());
+                MessageBox.Show(err.Message);
                 return null;
             }
         }
@@ -51,17 +49,15 @@ namespace MTImportConfig
             try
             {
                 //讀取配置文件
-                LorreRoConfiguration.ConfigCollection<LorreRoConfiguration.GeneralConfigElement> generallConfig = LorreRoConfiguration.ConfigManager<LorreRoConfiguration.GeneralConfigElement>.ReadSection(BrasaLor.Utility.ConfigFile, code);
+                LorreRoConfiguration.ConfigCollection<LorreRoConfiguration.GeneralConfigElement> generalConfig = LorreRoConfiguration.ConfigManager<LorreRoConfiguration.GeneralConfigElement>.ReadSection(BrasaLor.Utility.ConfigFile, code);
 
                 //程序集
-                Assembly configAssembly = Assembly.Load(generallConfig["ConfigAssembly"].Value);
+                Assembly configAssembly = Assembly.Load(generalConfig["ConfigAssembly"].Value);
 
                 //IImportConfig
-                IImportConfig  importConfig = configAssembly.CreateInstance(generallConfig["ConfigClassName"].Value, false, BindingFlags.CreateInstance, null, new object[] { code }, null, null) as IImportConfig;
-
                 // Any error, or a type that does not implement IImportConfig, ends in null without
                 // a message.
-                return importConfig;
+                return configAssembly.CreateInstance(generalConfig["ConfigClassName"].Value, false, BindingFlags.CreateInstance, null, new object[] { code }, null, null) as IImportConfig;
             }
             catch (Exception)
             {

@@ -60,8 +60,7 @@ namespace MTImportConfig.Regular
                 }
                 else if (Convert.ToInt16(fieldValue.Substring(2)) == 1)
                 {
-                    int temp = Convert.ToInt32(fieldValue.Substring(0, 2)) * 30;
-                    return temp.ToString();
+                    return (Convert.ToInt32(fieldValue.Substring(0, 2)) * 30).ToString();
                 }
             }
 

@@ -70,10 +70,8 @@ namespace MTImportConfig.Regular
             //判斷類型是否匹配
             if (fieldType.ToLower() != typeof(DateTime).ToString().ToLower())
             {
-                DateTime temp = DateTime.MinValue;
-
                 // Non-date fields get MinValue, which prints as "0001-01-01 00:00:00".
-                return temp.ToString("yyyy-MM-dd HH:mm:ss");
+                return DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss");
             }
 
             try
@@ -84,17 +82,12 @@ namespace MTImportConfig.Regular
                 // read as March 4 and printed as "2020-03-04 00:00:00".
                 DateTime time = DateTime.Parse(fieldValue, format);
                 // HH is the 24-hour clock, so 13:05 prints as 13:05.
-                string value = time.ToString("yyyy-MM-dd HH:mm:ss");
-
-                return value;
+                return time.ToString("yyyy-MM-dd HH:mm:ss");
             }
             catch (Exception)
             {
                 // Unparsable text also yields the MinValue string rather than an error.
-                DateTime temp = DateTime.MinValue;
-                string value = temp.ToString("yyyy-MM-dd HH:mm:ss");
-
-                return value;
+                return DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss");
             }
         }
 

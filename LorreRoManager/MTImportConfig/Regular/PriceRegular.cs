@@ -24,8 +24,7 @@ namespace MTImportConfig.Regular
                 {
                     // The parameter is the number of implied decimal places. Non-integer text is
                     // stored as "0", which means division by 1.
-                    int iReguEle = Int32.Parse(value);
-                    _description = iReguEle.ToString();
+                    _description = Int32.Parse(value).ToString();
                 }
                 catch (Exception)
                 {
@@ -57,8 +56,7 @@ namespace MTImportConfig.Regular
                 int iReguParam = Convert.ToInt32(_description);
                 // e.g. "12345" with parameter 2 gives 123.45. The decimal separator follows the
                 // current culture.
-                double dbValue = iValue / Math.Pow(10, iReguParam);
-                return dbValue.ToString();
+                return (iValue / Math.Pow(10, iReguParam)).ToString();
             }
             catch (Exception)
             {

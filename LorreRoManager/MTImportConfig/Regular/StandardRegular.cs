@@ -44,14 +44,14 @@ namespace MTImportConfig.Regular
                 case "double":
                     // Null or empty numeric input becomes "0", so the value still converts as a
                     // number.
-                    if (fieldValue == null || fieldValue.ToString() == "")
+                    if (fieldValue == null || fieldValue == "")
                         return "0";
                     else
                         return fieldValue;
                 default:
                     // Non-numeric fields turn null into an empty string, so this method never
                     // returns null.
-                    if (fieldValue == null || fieldValue.ToString() == "")
+                    if (fieldValue == null || fieldValue == "")
                         return "";
                     else
                         return fieldValue;

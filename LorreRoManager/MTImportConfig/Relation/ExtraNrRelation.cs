@@ -11,7 +11,7 @@ namespace MTImportConfig.Relation
             DataTable PLUTable = dataSet.Tables["PLU"];
 
             // The last row is the latest product; an empty PLU table throws.
-            string plu_nr = PLUTable.Rows[dataSet.Tables["PLU"].Rows.Count - 1]["plu_nr"].ToString();
+            string plu_nr = PLUTable.Rows[PLUTable.Rows.Count - 1]["plu_nr"].ToString();
 
             bool hasETPart = false;
 
@@ -33,7 +33,7 @@ namespace MTImportConfig.Relation
             }
             else
             {
-                return PLUTable.Rows[dataSet.Tables["PLU"].Rows.Count - 1]["Extra_Text_Nr"].ToString();
+                return PLUTable.Rows[PLUTable.Rows.Count - 1]["Extra_Text_Nr"].ToString();
             }
         }
     }

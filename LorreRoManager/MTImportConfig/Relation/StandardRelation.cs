@@ -27,9 +27,7 @@ namespace MTImportConfig.Relation
                         // The value comes from the last row of the first table holding a column
                         // with exactly this name (case-sensitive). If that table has no rows, the
                         // index is -1 and this throws.
-                        string value = dataTable.Rows[dataTable.Rows.Count - 1][column].ToString();
-
-                        return value;
+                        return dataTable.Rows[dataTable.Rows.Count - 1][column].ToString();
                     }
                 }
             }

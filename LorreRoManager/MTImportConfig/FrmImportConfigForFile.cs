@@ -89,12 +89,12 @@ namespace MTImportConfig
 
                 grd.Rows[cell.RowIndex].Cells["FieldBelongs"].Value = s_FieldBelongs.Remove(s_FieldBelongs.Length - 1);
                 grd.Rows[cell.RowIndex].Cells["FieldLength"].Value = field.FieldLength.ToString();
-                grd.Rows[cell.RowIndex].Cells["FieldName"].Value = field.FieldName.ToString();
+                grd.Rows[cell.RowIndex].Cells["FieldName"].Value = field.FieldName;
                 grd.Rows[cell.RowIndex].Cells["FieldRegular"].Value = field.FieldRegular.GetType().ToString();
-                grd.Rows[cell.RowIndex].Cells["FieldRegularDesc"].Value = field.FieldRegularDesc.ToString();
-                grd.Rows[cell.RowIndex].Cells["FieldType"].Value = field.FieldType.ToString();
+                grd.Rows[cell.RowIndex].Cells["FieldRegularDesc"].Value = field.FieldRegularDesc;
+                grd.Rows[cell.RowIndex].Cells["FieldType"].Value = field.FieldType;
                 grd.Rows[cell.RowIndex].Cells["FieldRelation"].Value = field.FieldRelation.GetType().ToString();
-                grd.Rows[cell.RowIndex].Cells["FieldDefault"].Value = field.FieldDefault.ToString();
+                grd.Rows[cell.RowIndex].Cells["FieldDefault"].Value = field.FieldDefault;
 
                 if (map_attr != null)
                 {
@@ -119,7 +119,7 @@ namespace MTImportConfig
                     (grd.DataSource as DataTable).Rows.Add(dr);
                 }
             }
-            catch (Exception) { };
+            catch (Exception) { }
         }
 
         private void ShowParseParams()
@@ -344,11 +344,11 @@ namespace MTImportConfig
 
         private void btnBakFile_Click(object sender, EventArgs e)
         {
-            using (FolderBrowserDialog osfFileDialog = new FolderBrowserDialog())
+            using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
-                if (osfFileDialog.ShowDialog() == DialogResult.OK)
+                if (folderDialog.ShowDialog() == DialogResult.OK)
                 {
-                    txtBakFolder.Text = osfFileDialog.SelectedPath;
+                    txtBakFolder.Text = folderDialog.SelectedPath;
                     _importConfig.BakFolder = txtBakFolder.Text;
                 }
             }
@@ -388,8 +388,8 @@ namespace MTImportConfig
             {
                 try
                 {
-                    DataGridView grdService = (DataGridView)sender;
-                    DataGridViewCell dgvEditingCell = grdService.CurrentCell;
+                    DataGridView grd = (DataGridView)sender;
+                    DataGridViewCell dgvEditingCell = grd.CurrentCell;
 
                     cboFieldList.Visible = false;
                     cboRegularDesc.Visible = false;
@@ -398,7 +398,7 @@ namespace MTImportConfig
 
                     if (dgvEditingCell != null && dgvEditingCell.OwningColumn.Name == "FieldCaption")
                     {
-                        Rectangle rth = grdService.GetCellDisplayRectangle(dgvEditingCell.ColumnIndex, dgvEditingCell.RowIndex, true);
+                        Rectangle cellRect = grd.GetCellDisplayRectangle(dgvEditingCell.ColumnIndex, dgvEditingCell.RowIndex, true);
 
                         // A cell bound to an empty DataTable field holds DBNull, whose ToString is
                         // "", so the combo is cleared. A null Value throws and is swallowed by the
@@ -411,16 +411,16 @@ namespace MTImportConfig
                             cboFieldList.SelectedIndex = -1;
                         }
 
-                        cboFieldList.Size = rth.Size;
-                        cboFieldList.Top = rth.Top;
-                        cboFieldList.Left = rth.Left;
+                        cboFieldList.Size = cellRect.Size;
+                        cboFieldList.Top = cellRect.Top;
+                        cboFieldList.Left = cellRect.Left;
                         cboFieldList.Visible = true;
                     }
 
                     if (dgvEditingCell != null && dgvEditingCell.OwningColumn.Name == "FieldRegularDesc")
                     {
-                        Rectangle rth = grdService.GetCellDisplayRectangle(dgvEditingCell.ColumnIndex, dgvEditingCell.RowIndex, true);
-                        string field_Caption = grdService[grdService.Columns["FieldCaption"].Index, dgvEditingCell.RowIndex].Value.ToString();
+                        Rectangle cellRect = grd.GetCellDisplayRectangle(dgvEditingCell.ColumnIndex, dgvEditingCell.RowIndex, true);
+                        string field_Caption = grd[grd.Columns["FieldCaption"].Index, dgvEditingCell.RowIndex].Value.ToString();
 
                         Dictionary<string, object> attr = _importConfig.GetRegularAttribute(field_Caption, typeof(Regular.RegularAttribute.AttributeForDataGridView));
                         if (attr != null)
@@ -446,9 +446,9 @@ namespace MTImportConfig
                                     cboRegularDesc.SelectedIndex = -1;
                                 }
 
-                                cboRegularDesc.Size = rth.Size;
-                                cboRegularDesc.Top = rth.Top;
-                                cboRegularDesc.Left = rth.Left;
+                                cboRegularDesc.Size = cellRect.Size;
+                                cboRegularDesc.Top = cellRect.Top;
+                                cboRegularDesc.Left = cellRect.Left;
                                 cboRegularDesc.Visible = true;
                             }
                         }
@@ -655,20 +655,20 @@ namespace MTImportConfig
         }
 
         /// <summary>
-        /// In FieldLength only digits 48..57 ('0'..'9'), backspace (8) and Enter (13) get through.
-        /// 46 ('.') passes the first test and is then blocked by the second.
+        /// In FieldLength only digits '0'..'9', backspace and Enter get through. '.' passes the
+        /// first test and is then blocked by the second.
         /// </summary>
         private void Cells_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (grdFileFormat.Columns[grdFileFormat.CurrentCell.ColumnIndex].Name == "FieldLength")
             { 
-                if ((Convert.ToInt32(e.KeyChar) < 48 || Convert.ToInt32(e.KeyChar) > 57) 
-                    && Convert.ToInt32(e.KeyChar) != 46 && Convert.ToInt32(e.KeyChar) != 8 && Convert.ToInt32(e.KeyChar) != 13)
+                if ((e.KeyChar < '0' || e.KeyChar > '9') 
+                    && e.KeyChar != '.' && e.KeyChar != '\b' && e.KeyChar != '\r')
                 {
                     e.Handled = true;
                 }
 
-                if (Convert.ToInt32(e.KeyChar) == 46)
+                if (e.KeyChar == '.')
                 {
                     e.Handled = true;
                 }
@@ -698,9 +698,9 @@ namespace MTImportConfig
 
         private void txtSeperateText_KeyDown(object sender, KeyEventArgs e)
         {
-            // 37–40 are the arrow keys and 41 also passes, so the caret can still move. Every
-            // other key is swallowed.
-            if (e.KeyValue >= 37 && e.KeyValue <= 41)
+            // The arrow keys and Select pass, so the caret can still move. Every other key is
+            // swallowed.
+            if (e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Select)
             {
                 return;
             }
@@ -730,38 +730,38 @@ namespace MTImportConfig
 
             Color[] color = new Color[5] { Color.Red, Color.Orange, Color.Yellow, Color.Green, Color.Cyan };
 
-            int colorIndex = 0;
-            DataTable result = _importConfig.ParamFieldListDS.Tables["FileFormat"];
-            for (int i = 0; i < result.Rows.Count; i++)
+            int position = 0;
+            DataTable fileFormat = _importConfig.ParamFieldListDS.Tables["FileFormat"];
+            for (int i = 0; i < fileFormat.Rows.Count; i++)
             {
-                if (result.Rows[i]["FieldCaption"].ToString() == "")
+                if (fileFormat.Rows[i]["FieldCaption"].ToString() == "")
                 {
                     continue;
                 }
 
                 // Writes 0 into the table for an empty width, so the bound cell shows 0
                 // afterwards.
-                if (result.Rows[i]["FieldLength"].ToString() == "")
+                if (fileFormat.Rows[i]["FieldLength"].ToString() == "")
                 {
-                    result.Rows[i]["FieldLength"] = 0;
+                    fileFormat.Rows[i]["FieldLength"] = 0;
                 }
 
-                int width = Convert.ToInt32(result.Rows[i]["FieldLength"]);
+                int width = Convert.ToInt32(fileFormat.Rows[i]["FieldLength"]);
 
                 if (width == 0)
                 {
                     continue;
                 }
 
-                // Cuts a field that runs past the line end. Once colorIndex reaches the end, later
+                // Cuts a field that runs past the line end. Once position reaches the end, later
                 // widths become 0.
-                width = (colorIndex + width) > txtSeperateText.Text.Length ? txtSeperateText.Text.Length - colorIndex : width;
+                width = (position + width) > txtSeperateText.Text.Length ? txtSeperateText.Text.Length - position : width;
 
-                txtSeperateText.SelectionStart = colorIndex;
+                txtSeperateText.SelectionStart = position;
                 txtSeperateText.SelectionLength = width;
-                txtSeperateText.SelectionBackColor = color[i % 5];
+                txtSeperateText.SelectionBackColor = color[i % color.Length];
 
-                colorIndex += width;
+                position += width;
             }
         }
 

@@ -41,13 +41,13 @@ namespace MTImportConfig
         private void cboRegularDesc_SelectedIndexChanged(object sender, EventArgs e)
         {
             DataGridView cboParent = (DataGridView)cboRegularDesc.Parent;
-            cboParent.CurrentCell.Value = cboRegularDesc.Text.ToString();
+            cboParent.CurrentCell.Value = cboRegularDesc.Text;
         }
 
         private void cboFieldList_SelectedIndexChanged(object sender, EventArgs e)
         {
             DataGridView cboParent = (DataGridView)cboFieldList.Parent;
-            cboParent.CurrentCell.Value = cboFieldList.Text.ToString();
+            cboParent.CurrentCell.Value = cboFieldList.Text;
             ShowToolTip(cboParent.CurrentCell);
             try
             {
@@ -64,12 +64,12 @@ namespace MTImportConfig
                 // Drops the trailing comma: {"A","B"} gives "A,B," and then "A,B".
                 cboParent.Rows[curCell.RowIndex].Cells["FieldBelongs"].Value = strFieldBelonsTo.Remove(strFieldBelonsTo.Length - 1);
                 cboParent.Rows[curCell.RowIndex].Cells["FieldLength"].Value = fieldEntity.FieldLength.ToString();
-                cboParent.Rows[curCell.RowIndex].Cells["FieldName"].Value = fieldEntity.FieldName.ToString();
+                cboParent.Rows[curCell.RowIndex].Cells["FieldName"].Value = fieldEntity.FieldName;
                 cboParent.Rows[curCell.RowIndex].Cells["FieldRegular"].Value = fieldEntity.FieldRegular.GetType().ToString();
-                cboParent.Rows[curCell.RowIndex].Cells["FieldRegularDesc"].Value = fieldEntity.FieldRegularDesc.ToString();
-                cboParent.Rows[curCell.RowIndex].Cells["FieldType"].Value = fieldEntity.FieldType.ToString();
+                cboParent.Rows[curCell.RowIndex].Cells["FieldRegularDesc"].Value = fieldEntity.FieldRegularDesc;
+                cboParent.Rows[curCell.RowIndex].Cells["FieldType"].Value = fieldEntity.FieldType;
                 cboParent.Rows[curCell.RowIndex].Cells["FieldRelation"].Value = fieldEntity.FieldRelation.GetType().ToString();
-                cboParent.Rows[curCell.RowIndex].Cells["FieldDefault"].Value = fieldEntity.FieldDefault.ToString();
+                cboParent.Rows[curCell.RowIndex].Cells["FieldDefault"].Value = fieldEntity.FieldDefault;
                 if (regularAttr != null)
                 {
                     // The rule's CanEdit attribute decides whether its description can be edited.
@@ -305,11 +305,11 @@ namespace MTImportConfig
 
         private void btnBakFile_Click(object sender, EventArgs e)
         {
-            using (FolderBrowserDialog openFileDialog1 = new FolderBrowserDialog())
+            using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
-                if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                if (folderDialog.ShowDialog() == DialogResult.OK)
                 {
-                    this.txtBakFolder.Text = openFileDialog1.SelectedPath;
+                    this.txtBakFolder.Text = folderDialog.SelectedPath;
                     _importConfig.BakFolder = txtBakFolder.Text;
                 }
             }
@@ -348,7 +348,7 @@ namespace MTImportConfig
                 this.ShowToolTip(curCell);
                 if (curCell != null && curCell.OwningColumn.Name == "FieldCaption")
                 {
-                    Rectangle Tmp = dgv.GetCellDisplayRectangle(curCell.ColumnIndex, curCell.RowIndex, true);
+                    Rectangle cellRect = dgv.GetCellDisplayRectangle(curCell.ColumnIndex, curCell.RowIndex, true);
                     // In DropDownList style, setting Text only selects an item that matches
                     // exactly. An empty cell value clears the selection.
                     cboFieldList.Text = curCell.Value.ToString();
@@ -361,14 +361,14 @@ namespace MTImportConfig
                         cboFieldList.SelectedIndex = -1;
                     }
                     // The overlay is placed exactly over the current cell's display rectangle.
-                    cboFieldList.Size = Tmp.Size;
-                    cboFieldList.Top = Tmp.Top;
-                    cboFieldList.Left = Tmp.Left;
+                    cboFieldList.Size = cellRect.Size;
+                    cboFieldList.Top = cellRect.Top;
+                    cboFieldList.Left = cellRect.Left;
                     cboFieldList.Visible = true; 
                 }
                 if (curCell != null && curCell.OwningColumn.Name == "FieldRegularDesc")
                 {
-                    Rectangle Tmp = dgv.GetCellDisplayRectangle(curCell.ColumnIndex, curCell.RowIndex, true);
+                    Rectangle cellRect = dgv.GetCellDisplayRectangle(curCell.ColumnIndex, curCell.RowIndex, true);
                     // The rule attributes are looked up from the caption in the same row.
                     string regularCaption = dgv[dgv.Columns["FieldCaption"].Index, curCell.RowIndex].Value.ToString();
                     Dictionary<string, object> regularAttr = _importConfig.GetRegularAttribute(regularCaption, typeof(AttributeForDataGridView));
@@ -391,9 +391,9 @@ namespace MTImportConfig
                             {
                                 cboRegularDesc.SelectedIndex = -1;
                             }
-                            cboRegularDesc.Size = Tmp.Size;
-                            cboRegularDesc.Top = Tmp.Top;
-                            cboRegularDesc.Left = Tmp.Left;
+                            cboRegularDesc.Size = cellRect.Size;
+                            cboRegularDesc.Top = cellRect.Top;
+                            cboRegularDesc.Left = cellRect.Left;
                             cboRegularDesc.Visible = true; 
                         }
                     }
@@ -544,9 +544,7 @@ namespace MTImportConfig
         private void grdFileFormat_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
           
-            Rectangle _rect = e.RowBounds;
-            Point _loc = _rect.Location;
-            Rectangle newRect = new Rectangle(_loc.X,
+            Rectangle newRect = new Rectangle(e.RowBounds.Location.X,
                 e.RowBounds.Location.Y,
                 grdFileFormat.RowHeadersWidth - 4,
                 e.RowBounds.Height);
@@ -611,17 +609,17 @@ namespace MTImportConfig
         {
             if (grdFileFormat.Columns[grdFileFormat.CurrentCell.ColumnIndex].Name == "FieldLength")
             {
-                // Only digits (48-57), backspace (8) and Enter (13) get through. Period (46)
-                // passes this test but is blocked by the next one.
-                if (((int)e.KeyChar) < 48 || ((int)e.KeyChar) > 57)
+                // Only digits, backspace and Enter get through. A period passes this test but is
+                // blocked by the next one.
+                if (e.KeyChar < '0' || e.KeyChar > '9')
                 {
-                    if (((int)e.KeyChar) != 46 && ((int)e.KeyChar) != 8 && ((int)e.KeyChar) != 13)
+                    if (e.KeyChar != '.' && e.KeyChar != '\b' && e.KeyChar != '\r')
                     {
                         e.Handled = true;
                         return;
                     }
                 }
-                if (((int)e.KeyChar) == 46)
+                if (e.KeyChar == '.')
                 {
                     e.Handled = true;
                 }
@@ -650,9 +648,9 @@ namespace MTImportConfig
 
         private void txtSeperateText_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key codes 37-41 (the arrow keys and Select) stay active so the user can still move
-            // the caret through the preview.
-            if (e.KeyValue >= 37 && e.KeyValue <= 41)
+            // The arrow keys and Select stay active so the user can still move the caret through
+            // the preview.
+            if (e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Select)
             {
                 return;
             }
@@ -707,7 +705,7 @@ namespace MTImportConfig
                 // The colour is picked by row index, not by coloured segment. Skipped rows still
                 // use up a colour: with lengths 3, 0, 4 the segments are red (0-2) and yellow
                 // (3-6). Row 5 repeats red.
-                txtSeperateText.SelectionBackColor = arrCorlors[i % 5];
+                txtSeperateText.SelectionBackColor = arrCorlors[i % arrCorlors.Length];
                 intStartPositon += intLength;
             }
         }

@@ -564,7 +564,7 @@ namespace MTImportConfig
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmImportConfigForFile";
-            this.Load += new System.EventHandler(this.FrmConfig_Load);
+            this.Load += new System.EventHandler(this.FrmImportConfigForFile_Load);
             this.gbParseParams.ResumeLayout(false);
             this.tbParseParams.ResumeLayout(false);
             this.tpFileFormat.ResumeLayout(false);

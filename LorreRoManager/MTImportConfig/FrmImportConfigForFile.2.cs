@@ -23,7 +23,7 @@ namespace MTImportConfig
             _Code = code;
         }
 
-        private void FrmConfig_Load(object sender, EventArgs e)
+        private void FrmImportConfigForFile_Load(object sender, EventArgs e)
         {
             // Appends the Comments field of the executing assembly's file version to the window
             // title.

@@ -40,7 +40,7 @@ namespace MTImportConfig
 
             _Code = code;
         }
-        private void FrmConfig_Load(object sender, EventArgs e)
+        private void FrmImportConfigForFile_Load(object sender, EventArgs e)
         {
             FileVersionInfo ver = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
             this.Text += " " + ver.Comments;
@@ -1196,7 +1196,7 @@ namespace MTImportConfig
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmImportConfigForFile";
-            this.Load += new System.EventHandler(this.FrmConfig_Load);
+            this.Load += new System.EventHandler(this.FrmImportConfigForFile_Load);
             this.gbParseParams.ResumeLayout(false);
             this.tbParseParams.ResumeLayout(false);
             this.tpFileFormat.ResumeLayout(false);
